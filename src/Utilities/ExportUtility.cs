@@ -1,0 +1,57 @@
+using log4net;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+namespace TorsaRel.Utilities
+{
+    public static class ExportUtility
+    {
+        private static readonly ILog logger = LogManager.GetLogger(
+            System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+
+        /// <summary>
+        /// Writes the header row and all grid rows as quoted, separated CSV; any failure is shown
+        /// to the user instead of being thrown.
+        /// </summary>
+        public static void exportToCsv(DataGridView dataGridView, string fileName)
+        {
+            try
+            {
+                string str = "";
+                foreach (DataGridViewColumn dataGridViewColumn in (IEnumerable)dataGridView.Columns)
+                    str = str + ConfigParameters.ExportQualifierString + dataGridViewColumn.HeaderText + ConfigParameters.ExportQualifierString + ConfigParameters.ExportSeparatorString;
+                // Drops the trailing separator added after the last header cell; with no columns
+                // this Substring throws and the catch shows the message.
+                string s = str.Substring(0, str.Length - 1) + Environment.NewLine.ToString();
+                foreach (DataGridViewRow dataGridViewRow in (IEnumerable)dataGridView.Rows)
+                {
+                    foreach (DataGridViewCell dataGridViewCell in (IEnumerable)dataGridViewRow.Cells)
+                    {
+                        // Empty cells are written back into the grid as "" so that ToString works,
+                        // which changes the grid's own values.
+                        if (dataGridViewCell.Value == null)
+                            dataGridViewCell.Value = (object)"";
+                        // Quotes in a cell value are not doubled, so a value holding the qualifier
+                        // character splits the field when read back.
+                        s = s + ConfigParameters.ExportQualifierString + dataGridViewCell.Value.ToString() + ConfigParameters.ExportQualifierString + ConfigParameters.ExportSeparatorString;
+                    }
+                    s = s.Substring(0, s.Length - 1) + Environment.NewLine.ToString();
+                }
+                // The extension is forced to .csv and an existing file is overwritten;
+                // Encoding.Unicode writes UTF-16 with a byte order mark.
+                StreamWriter streamWriter = new StreamWriter((Stream)new FileStream(Path.ChangeExtension(fileName, ".csv"), FileMode.Create), Encoding.Unicode);
+                streamWriter.Write(s);
+                streamWriter.Close();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Problem z exportem potwierdzenia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+
+    }
+}
