@@ -35,9 +35,8 @@ namespace TorsaRel.Utilities
                         // which changes the grid's own values.
                         if (dataGridViewCell.Value == null)
                             dataGridViewCell.Value = (object)"";
-                        // Quotes in a cell value are not doubled, so a value holding the qualifier
-                        // character splits the field when read back.
-                        s = s + ConfigParameters.ExportQualifierString + dataGridViewCell.Value.ToString() + ConfigParameters.ExportQualifierString + ConfigParameters.ExportSeparatorString;
+                        // The qualifier inside a value is doubled, so the field reads back whole.
+                        s = s + ConfigParameters.ExportQualifierString + dataGridViewCell.Value.ToString().Replace(ConfigParameters.ExportQualifierString, ConfigParameters.ExportQualifierString + ConfigParameters.ExportQualifierString) + ConfigParameters.ExportQualifierString + ConfigParameters.ExportSeparatorString;
                     }
                     s = s.Substring(0, s.Length - 1) + Environment.NewLine.ToString();
                 }

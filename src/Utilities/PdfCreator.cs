@@ -59,7 +59,10 @@ namespace TorsaRel.Utilities
                         for (int idx = 0; idx < numberOfPages; idx++)
                         {
                             imgTif.SelectActiveFrame(FrameDimension.Page, idx);
-                            iTextSharp.text.Image imgPDF = iTextSharp.text.Image.GetInstance(imgTif, System.Drawing.Imaging.ImageFormat.Bmp);
+                            MemoryStream frameStream = new MemoryStream();
+                            imgTif.Save(frameStream, System.Drawing.Imaging.ImageFormat.Bmp);
+                            iTextSharp.text.Image imgPDF = iTextSharp.text.Image.GetInstance(frameStream.ToArray());
+                            imgPDF.SetDpi((int)imgTif.HorizontalResolution, (int)imgTif.VerticalResolution);
 
                             // Landscape frames are turned 90 degrees to fit the portrait A4 page.
                             if (imgPDF.Width > imgPDF.Height)
