@@ -27,7 +27,7 @@ namespace TorsaRel
         /// <summary>
         /// A converted document: the printed TIFF it came from, its name, the PDF and its pages.
         /// </summary>
-        internal class Document
+        private class Document
         {
             public string SourcePath;
             public string Name;
@@ -147,7 +147,7 @@ namespace TorsaRel
             ShowHeader();
         }
 
-        internal List<Document> Documents()
+        private List<Document> Documents()
         {
             return documentsGrid.Rows.Cast<DataGridViewRow>().Select(row => (Document)row.Tag).ToList();
         }
