@@ -166,7 +166,7 @@ namespace TorsaRel
 
         private void Preview(Document document)
         {
-            string file = Path.Combine(Path.GetTempPath(), document.Name + ".pdf");
+            string file = Path.Combine(Path.GetTempPath(), string.Join("_", document.Name.Split(Path.GetInvalidFileNameChars())) + ".pdf");
             File.WriteAllBytes(file, document.Pdf);
             Open(file, ConfigParameters.ErrorWhenAcrobatReaderNotInstalled);
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using TorsaRel.DormezoWebservice;
@@ -13,18 +14,25 @@ namespace TorsaRel.Tests
     public class MainFormTests
     {
         [Fact]
-        public void ATiffFromTheArgumentsIsListedAndTheHeaderWatchesTheSizeLimit()
+        public void ATiffFromTheArgumentsIsListedPreviewedAndTheHeaderWatchesTheSizeLimit()
         {
             StandIn.Reset(StandIn.FreePort());
             long limit = ConfigParameters.MaxSummaryFilesLimit;
             ConfigParameters.MaxSummaryFilesLimit = 1000; // the PDF of two-frames.tif is larger
+            string preview = Path.Combine(Path.GetTempPath(), "Pismo 12_2026.pdf");
+            File.Delete(preview);
             try
             {
-                using (MainForm form = Ui.Open(Ui.Data("two-frames.tif"), "Pismo"))
+                using (new MessageBoxes()) // without a PDF viewer the preview warns
+                using (MainForm form = Ui.Open(Ui.Data("two-frames.tif"), "Pismo 12/2026"))
                 {
                     Ui.WaitFor(() => form.documentsGrid.Rows.Count == 1);
-                    Assert.Equal(new object[] { "Pismo", 2 }, new[] { form.documentsGrid.Rows[0].Cells[0].Value, form.documentsGrid.Rows[0].Cells[1].Value });
+                    Assert.Equal(new object[] { "Pismo 12/2026", 2 }, new[] { form.documentsGrid.Rows[0].Cells[0].Value, form.documentsGrid.Rows[0].Cells[1].Value });
                     Assert.Equal(ConfigParameters.MainHeaderErrorString, form.headerLabel.Text);
+
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form.documentsGrid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                    Assert.True(File.Exists(preview));
 
                     form.documentsGrid.Rows.RemoveAt(0);
                     Assert.Equal(ConfigParameters.MainHeaderString, form.headerLabel.Text);
