@@ -135,7 +135,7 @@ namespace TorsaRel
 
         private void ConvertDocument(string[] args)
         {
-            PdfCreator creator = new PdfCreator(args, (a, pdf, pages) => BeginInvoke(new Action(() => AddDocument(a, pdf.ToArray(), pages))));
+            PdfCreator creator = new PdfCreator(args, (a, pdf, pages) => { if (pdf != null) BeginInvoke(new Action(() => AddDocument(a, pdf.ToArray(), pages))); });
             Start(creator.ThreadPdf);
         }
 

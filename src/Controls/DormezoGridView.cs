@@ -58,7 +58,7 @@ namespace TorsaRel.Controls
             base.OnPaint(e);
 
             Rectangle ClipRect = BackgroundImageClipRect;
-            Rectangle Bounds = this.Bounds;
+            Rectangle Bounds = ClientRectangle;
 
             if (BackgroundImage != null && ClipRect != Rectangle.Empty)
             {

@@ -162,7 +162,7 @@ namespace TorsaRel.Utilities
         }
 
         /// <summary>
-        /// This looks the profile up by DefaultConfigId, which is derived from the name. The
+        /// This looks the profile up by the stored id (_defaultConfigId), like DefaultConfig. The
         /// setter's value is stored but never read back here.
         /// </summary>
         public ConfigProfile DefaultConfigProfile
@@ -170,7 +170,7 @@ namespace TorsaRel.Utilities
             get
             {
                 ConfigProfile result = null;
-                configProfileById.TryGetValue(DefaultConfigId, out result);
+                configProfileById.TryGetValue(_defaultConfigId, out result);
                 return result;
             }
             set
@@ -206,7 +206,7 @@ namespace TorsaRel.Utilities
             _orderName = "";
 
             // "-1" is non-empty, so saveKeysToRegistry(true) still writes DefaultSender and
-            // DefaultConfig. It writes whatever id the name resolves to, normally 0.
+            // DefaultConfig: the stored ids, 0 until the registry or a setter gives others.
             _defaultSender = "-1";
             _defaultConfig = "-1";
 
@@ -480,10 +480,9 @@ namespace TorsaRel.Utilities
                     if (_username != null && _username.Length > 0) rkey.SetValue("User", SecurityUtility.Protect(_username), RegistryValueKind.Binary);
                     if (_password != null && _password.Length > 0) rkey.SetValue("Password", SecurityUtility.Protect(_password), RegistryValueKind.Binary);
 
-                    // The ids come from the name-to-id getters, so a name not present in the
-                    // current cache is stored as 0.
-                    if (_defaultSender != null && _defaultSender.Length > 0) rkey.SetValue("DefaultSender", DefaultSenderId, RegistryValueKind.DWord);
-                    if (_defaultConfig != null && _defaultConfig.Length > 0) rkey.SetValue("DefaultConfig", DefaultConfigId, RegistryValueKind.DWord);
+                    // The stored ids are written, the ones readKeysFromRegistry reads back.
+                    if (_defaultSender != null && _defaultSender.Length > 0) rkey.SetValue("DefaultSender", _defaultSenderId, RegistryValueKind.DWord);
+                    if (_defaultConfig != null && _defaultConfig.Length > 0) rkey.SetValue("DefaultConfig", _defaultConfigId, RegistryValueKind.DWord);
 
                     if (_mPK != null && _mPK.Length > 0) rkey.SetValue("MPK", MPK, RegistryValueKind.String);
                     if (_deleteFilesAtComplete != null && _deleteFilesAtComplete.Length > 0) rkey.SetValue("DeleteFiles", DeleteFilesAtComplete, RegistryValueKind.String);
@@ -696,6 +695,10 @@ namespace TorsaRel.Utilities
                         if (result.recipients != null)
                         {
                             listOfRecipientFromPhoneBook.AddRange(result.recipients);
+                            foreach (RecipientFromPhoneBook r in result.recipients)
+                            {
+                                recipmentIdFromPhoneBookByName[r.recipient_name] = r.id.Value;
+                            }
                         }
 
                         if (logger.IsDebugEnabled)

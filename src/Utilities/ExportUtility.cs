@@ -31,20 +31,19 @@ namespace TorsaRel.Utilities
                 {
                     foreach (DataGridViewCell dataGridViewCell in (IEnumerable)dataGridViewRow.Cells)
                     {
-                        // Empty cells are written back into the grid as "" so that ToString works,
-                        // which changes the grid's own values.
-                        if (dataGridViewCell.Value == null)
-                            dataGridViewCell.Value = (object)"";
+                        // Empty cells are exported as "", leaving the grid's own values as they are.
+                        object value = dataGridViewCell.Value;
+                        if (value == null)
+                            value = (object)"";
                         // The qualifier inside a value is doubled, so the field reads back whole.
-                        s = s + ConfigParameters.ExportQualifierString + dataGridViewCell.Value.ToString().Replace(ConfigParameters.ExportQualifierString, ConfigParameters.ExportQualifierString + ConfigParameters.ExportQualifierString) + ConfigParameters.ExportQualifierString + ConfigParameters.ExportSeparatorString;
+                        s = s + ConfigParameters.ExportQualifierString + value.ToString().Replace(ConfigParameters.ExportQualifierString, ConfigParameters.ExportQualifierString + ConfigParameters.ExportQualifierString) + ConfigParameters.ExportQualifierString + ConfigParameters.ExportSeparatorString;
                     }
                     s = s.Substring(0, s.Length - 1) + Environment.NewLine.ToString();
                 }
                 // The extension is forced to .csv and an existing file is overwritten;
                 // Encoding.Unicode writes UTF-16 with a byte order mark.
-                StreamWriter streamWriter = new StreamWriter((Stream)new FileStream(Path.ChangeExtension(fileName, ".csv"), FileMode.Create), Encoding.Unicode);
-                streamWriter.Write(s);
-                streamWriter.Close();
+                using (StreamWriter streamWriter = new StreamWriter((Stream)new FileStream(Path.ChangeExtension(fileName, ".csv"), FileMode.Create), Encoding.Unicode))
+                    streamWriter.Write(s);
             }
             catch (Exception ex)
             {

@@ -10,7 +10,8 @@ namespace TorsaRel.Utilities
 {
     /// <summary>
     /// This converts a multi-page TIFF (_args[0]) into an A4 PDF with one image per page, meant to
-    /// run on a worker thread. The result goes to the callback together with the page count.
+    /// run on a worker thread. The result goes to the callback together with the page count; a
+    /// conversion that fails gives it a null stream and 0 pages.
     /// </summary>
     class PdfCreator
     {
@@ -28,6 +29,7 @@ namespace TorsaRel.Utilities
 
         public void ThreadPdf()
         {
+            Bitmap imgTif = null;
             try
             {
                 if (_args != null && _args.Length > 0)
@@ -50,7 +52,7 @@ namespace TorsaRel.Utilities
                         // and the bytes could not be copied out afterwards.
                         _pdfLetterWriter.CloseStream = false;
 
-                        Bitmap imgTif = new Bitmap(path);
+                        imgTif = new Bitmap(path);
                         int numberOfPages = imgTif.GetFrameCount(FrameDimension.Page);
                         _pdfLetter.Open();
 
@@ -89,9 +91,8 @@ namespace TorsaRel.Utilities
                         MemoryStream resultMemoryStream = new MemoryStream();
                         resultMemoryStream.Write(buffer, 0, buffer.Length);
                         imgTif.Dispose();
-                        // Exceptions from the callback are swallowed here. Any earlier failure
-                        // ends in the outer catch, so the callback is never called and nothing is
-                        // logged.
+                        // Exceptions from the callback are logged here. Any earlier failure ends in
+                        // the outer catch, which logs it and calls the callback with no PDF.
                         try
                         {
                             if(_callback != null)
@@ -102,7 +103,7 @@ namespace TorsaRel.Utilities
                         }
                         catch (Exception ex)
                         {
-
+                            logger.Error("Blad przy przekazywaniu pliku PDF " + ex.Message);
                         }
 
                         if (logger.IsDebugEnabled)
@@ -121,8 +122,9 @@ namespace TorsaRel.Utilities
             }
             catch (Exception ex)
             {
-
-
+                logger.Error("Blad przy tworzeniu pliku PDF " + ex.Message);
+                if (imgTif != null) imgTif.Dispose();
+                if (_callback != null) _callback(_args, null, 0);
             }
         }
 

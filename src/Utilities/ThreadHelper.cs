@@ -136,6 +136,7 @@ namespace TorsaRel.Utilities
 
         public void ThreadDispatchDocuments()
         {
+            DispatchReturnObject output = null;
             try { 
                 if (logger.IsDebugEnabled)
                     logger.Debug("Wysylanie dokumentow w nowym watku - START");
@@ -179,9 +180,9 @@ namespace TorsaRel.Utilities
 
                 Option[] addArray = additionalOptions.ToArray();
 
-                // The dispatch callback gets null only when an exception occurs, and the catch
-                // block passes null explicitly.
-                DispatchReturnObject output = WS.dispatch(CacheUtility.Instance.UserName, CacheUtility.Instance.Password, "1", this._arOfDocuments,
+                // The dispatch callback gets null only when the dispatch call itself fails; the
+                // catch block passes on whatever result came back.
+                output = WS.dispatch(CacheUtility.Instance.UserName, CacheUtility.Instance.Password, "1", this._arOfDocuments,
                                                           this._recipments, addArray);
                 if (logger.IsDebugEnabled)
                     logger.Debug("Wysylanie dokumentow w nowym watku - KONIEC");
@@ -194,7 +195,7 @@ namespace TorsaRel.Utilities
                 ShowMassage(e.Message);
                 // NULL oznacza blad transakcji
                 if (_dispatchCallback != null)
-                    _dispatchCallback(null);
+                    _dispatchCallback(output);
             }
         }
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -36,6 +37,13 @@ namespace TorsaRel.Tests
 
                     form.documentsGrid.Rows.RemoveAt(0);
                     Assert.Equal(ConfigParameters.MainHeaderString, form.headerLabel.Text);
+
+                    // The background image stands in the middle of the grid, which lies below the header.
+                    Bitmap logo = new Bitmap(20, 20), shot = new Bitmap(form.documentsGrid.Width, form.documentsGrid.Height);
+                    Graphics.FromImage(logo).Clear(Color.Red);
+                    form.documentsGrid.BackgroundImage = logo;
+                    form.documentsGrid.DrawToBitmap(shot, form.documentsGrid.ClientRectangle);
+                    Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(shot.Width / 2, shot.Height / 2).ToArgb());
                 }
             }
             finally

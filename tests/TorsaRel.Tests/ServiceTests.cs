@@ -36,6 +36,7 @@ namespace TorsaRel.Tests
                 Assert.Equal(new[] { 101, 102, 103 }, cache.ListOfRecipientFromPhoneBook.Select(r => r.id.Value));
                 Assert.Equal(new[] { "Klienci" }, cache.ListOfGroups);
                 Assert.Equal(201, cache.getRecipmentFromGroupByName("Klienci"));
+                Assert.Equal(102, cache.getRecipmentIdByName("Firma Beta Sp. z o.o."));
             }
         }
 
@@ -126,6 +127,14 @@ namespace TorsaRel.Tests
                 cache.checkUser();
                 Assert.Equal("Biuro (1)", cache.DefaultSender);
                 Assert.Equal("Priorytet", cache.DefaultConfig);
+                Assert.Equal(11, cache.DefaultConfigProfile.config_id);
+
+                // Saved again with only the ids read back, the defaults stay.
+                cache.saveKeysToRegistry(true);
+                cache.clearCache();
+                cache = CacheUtility.Instance;
+                cache.checkUser();
+                Assert.Equal(new[] { "Biuro (1)", "Priorytet" }, new[] { cache.DefaultSender, cache.DefaultConfig });
 
                 cache.deleteKeysFromRegistry();
                 cache.MPK = "MPK-8"; // saved alone

@@ -27,6 +27,11 @@ namespace TorsaRel.Tests
             // Frames of 100 x 200 and 200 x 100 px at 200 dpi are 36 x 72 pt; the landscape one is turned.
             Assert.Contains("36 0 0 72 0 0 cm", Encoding.ASCII.GetString(reader.GetPageContent(1)));
             Assert.Contains("0 72 -36 0 36 0 cm", Encoding.ASCII.GetString(reader.GetPageContent(2)));
+
+            // A file that can't be read gives the callback no PDF.
+            new PdfCreator(new[] { Ui.Data("missing.tif") }, (a, value, p) => { pdf = value; pages = p; }).ThreadPdf();
+            Assert.Null(pdf);
+            Assert.Equal(0, pages);
         }
 
         [Fact]
