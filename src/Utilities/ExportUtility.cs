@@ -1,6 +1,5 @@
 using log4net;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -21,29 +20,29 @@ namespace TorsaRel.Utilities
         {
             try
             {
-                string str = "";
-                foreach (DataGridViewColumn dataGridViewColumn in (IEnumerable)dataGridView.Columns)
-                    str = str + ConfigParameters.ExportQualifierString + dataGridViewColumn.HeaderText + ConfigParameters.ExportQualifierString + ConfigParameters.ExportSeparatorString;
+                string header = "";
+                foreach (DataGridViewColumn dataGridViewColumn in dataGridView.Columns)
+                    header = header + ConfigParameters.ExportQualifierString + dataGridViewColumn.HeaderText + ConfigParameters.ExportQualifierString + ConfigParameters.ExportSeparatorString;
                 // Drops the trailing separator added after the last header cell; with no columns
                 // this Substring throws and the catch shows the message.
-                string s = str.Substring(0, str.Length - 1) + Environment.NewLine.ToString();
-                foreach (DataGridViewRow dataGridViewRow in (IEnumerable)dataGridView.Rows)
+                string csv = header.Substring(0, header.Length - 1) + Environment.NewLine;
+                foreach (DataGridViewRow dataGridViewRow in dataGridView.Rows)
                 {
-                    foreach (DataGridViewCell dataGridViewCell in (IEnumerable)dataGridViewRow.Cells)
+                    foreach (DataGridViewCell dataGridViewCell in dataGridViewRow.Cells)
                     {
                         // Empty cells are exported as "", leaving the grid's own values as they are.
                         object value = dataGridViewCell.Value;
                         if (value == null)
-                            value = (object)"";
+                            value = "";
                         // The qualifier inside a value is doubled, so the field reads back whole.
-                        s = s + ConfigParameters.ExportQualifierString + value.ToString().Replace(ConfigParameters.ExportQualifierString, ConfigParameters.ExportQualifierString + ConfigParameters.ExportQualifierString) + ConfigParameters.ExportQualifierString + ConfigParameters.ExportSeparatorString;
+                        csv = csv + ConfigParameters.ExportQualifierString + value.ToString().Replace(ConfigParameters.ExportQualifierString, ConfigParameters.ExportQualifierString + ConfigParameters.ExportQualifierString) + ConfigParameters.ExportQualifierString + ConfigParameters.ExportSeparatorString;
                     }
-                    s = s.Substring(0, s.Length - 1) + Environment.NewLine.ToString();
+                    csv = csv.Substring(0, csv.Length - 1) + Environment.NewLine;
                 }
                 // The extension is forced to .csv and an existing file is overwritten;
                 // Encoding.Unicode writes UTF-16 with a byte order mark.
-                using (StreamWriter streamWriter = new StreamWriter((Stream)new FileStream(Path.ChangeExtension(fileName, ".csv"), FileMode.Create), Encoding.Unicode))
-                    streamWriter.Write(s);
+                using (StreamWriter streamWriter = new StreamWriter(new FileStream(Path.ChangeExtension(fileName, ".csv"), FileMode.Create), Encoding.Unicode))
+                    streamWriter.Write(csv);
             }
             catch (Exception ex)
             {
