@@ -55,7 +55,7 @@ namespace TorsaRel.Utilities
         private Dictionary<int, string> configNameById;
         private Dictionary<int, ConfigProfile> configProfileById;
         private Dictionary<string, int> recipmentIdFromPhoneBookByName;
-        private Dictionary<string, int> groupIdFromByName;
+        private Dictionary<string, int> groupIdByName;
 
         private Country country;
         private string sendDate;
@@ -124,13 +124,13 @@ namespace TorsaRel.Utilities
         {
             get
             {
-                string sender = "";
-                configNameById.TryGetValue(_defaultConfigId, out sender);
-                if (sender == null)
+                string config = "";
+                configNameById.TryGetValue(_defaultConfigId, out config);
+                if (config == null)
                 {
-                    configNameById.TryGetValue(0, out sender);
+                    configNameById.TryGetValue(0, out config);
                 }
-                return sender;
+                return config;
             }
             set
             {
@@ -225,7 +225,7 @@ namespace TorsaRel.Utilities
             configNameById = new Dictionary<int, string>();
             configProfileById = new Dictionary<int, ConfigProfile>();
             recipmentIdFromPhoneBookByName = new Dictionary<string, int>();
-            groupIdFromByName = new Dictionary<string, int>();
+            groupIdByName = new Dictionary<string, int>();
 
             country = new Country();
 
@@ -587,7 +587,7 @@ namespace TorsaRel.Utilities
                         _balance = (float)_result.balance;
                         // Any postpaid value of 1 or more counts as postpaid. A null value throws
                         // here and ends the whole refresh through the outer catch.
-                        _postpaid = (_result.postpaid.Value < 1 ? false : true);
+                        _postpaid = _result.postpaid.Value >= 1;
                         if (_postpaid)
                         {
                             // When the limit is not specified, the previous _limit is kept.
@@ -714,14 +714,14 @@ namespace TorsaRel.Utilities
                     {
                         AddressGroupsReturnObject result = _service.getAddressGroups(Instance.UserName, Instance.Password);
                         listOfGroups = new List<string>();
-                        groupIdFromByName = new Dictionary<string, int>();
+                        groupIdByName = new Dictionary<string, int>();
                         if (result.address_groups != null)
                         {
                             foreach (AddressGroup ag in result.address_groups)
                             {
                                 listOfGroups.Add(ag.group_name);
                                 // Add throws on a duplicate group name, which ends this section.
-                                groupIdFromByName.Add(ag.group_name, ag.group_id.Value);
+                                groupIdByName.Add(ag.group_name, ag.group_id.Value);
                             }
                         }
 
@@ -820,7 +820,7 @@ namespace TorsaRel.Utilities
         public int getRecipmentFromGroupByName(string name)
         {
             Int32 result = 0;
-            groupIdFromByName.TryGetValue(name, out result);
+            groupIdByName.TryGetValue(name, out result);
             return result;
         }
 
