@@ -150,16 +150,14 @@ namespace TorsaRel.Utilities
                 senderOption.value = CacheUtility.Instance.DefaultSenderId.ToString();
                 additionalOptions.Add(senderOption);
 
-                // ToString never returns null, so only the "0" check matters: config_id is sent
-                // only when a non-zero default is set.
-                if(CacheUtility.Instance.DefaultConfigId.ToString() != null)
-                   if (!CacheUtility.Instance.DefaultConfigId.ToString().Equals("0"))
-                   {
-                      Option configOption = new Option();
-                      configOption.name = "config_id";
-                      configOption.value = CacheUtility.Instance.DefaultConfigId.ToString();
-                      additionalOptions.Add(configOption);
-                   }
+                // config_id is sent only when a non-zero default is set.
+                if (CacheUtility.Instance.DefaultConfigId != 0)
+                {
+                    Option configOption = new Option();
+                    configOption.name = "config_id";
+                    configOption.value = CacheUtility.Instance.DefaultConfigId.ToString();
+                    additionalOptions.Add(configOption);
+                }
 
 
                 Option sendOption = new Option();
@@ -178,12 +176,10 @@ namespace TorsaRel.Utilities
                 orderNameOption.value = CacheUtility.Instance.OrderName;
                 additionalOptions.Add(orderNameOption);
 
-                Option[] addArray = additionalOptions.ToArray();
-
                 // The dispatch callback gets null only when the dispatch call itself fails; the
                 // catch block passes on whatever result came back.
                 output = WS.dispatch(CacheUtility.Instance.UserName, CacheUtility.Instance.Password, "1", this._arOfDocuments,
-                                                          this._recipments, addArray);
+                                                          this._recipments, additionalOptions.ToArray());
                 if (logger.IsDebugEnabled)
                     logger.Debug("Wysylanie dokumentow w nowym watku - KONIEC");
                 if (_dispatchCallback != null)
@@ -205,7 +201,7 @@ namespace TorsaRel.Utilities
         private void ShowMassage(String message)
         {
             MessageBox.Show(message,
-                            TorsaRel.Utilities.ConfigParameters.ErrorHeaderWhenProblemWithConnection,
+                            ConfigParameters.ErrorHeaderWhenProblemWithConnection,
                            MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
