@@ -23,10 +23,9 @@ namespace TorsaRel.Utilities
         /// </summary>
         public static byte[] Protect(string credential)
         {
-            byte[] str;
             try
             {
-                str = ProtectedData.Protect(UTF8Encoding.UTF8.GetBytes(credential), s_aditionalEntropy,
+                return ProtectedData.Protect(UTF8Encoding.UTF8.GetBytes(credential), s_aditionalEntropy,
                                         DataProtectionScope.CurrentUser);
             }
 
@@ -35,7 +34,6 @@ namespace TorsaRel.Utilities
                 logger.Error("Data was not encrypted. An error occurred." + e.Message);
                 return null;
             }
-            return str;
         }
        
         /// <summary>
