@@ -28,28 +28,28 @@ namespace TorsaRel.Controls
         {
             get
             {
-                int Height = 0;
+                int RowsHeight = 0;
                 if (ColumnHeadersVisible)
                 {
-                    Height = ColumnHeadersHeight;
+                    RowsHeight = ColumnHeadersHeight;
                 }
 
                 // Every row's height counts, whatever the scroll position.
                 foreach (DataGridViewRow row in Rows)
                 {
-                    Height += row.Height;
+                    RowsHeight += row.Height;
                 }
 
                 // When the rows overflow the client area there is no free space, and
                 // Rectangle.Empty tells OnPaint to skip the image.
-                if (Height > ClientRectangle.Height)
+                if (RowsHeight > ClientRectangle.Height)
                 {
                     return Rectangle.Empty;
                 }
 
                 // The rectangle covers the area from the last row down to the bottom of the client
                 // area.
-                return new Rectangle(ClientRectangle.X, ClientRectangle.Y + Height, ClientRectangle.Width, ClientRectangle.Height - Height);
+                return new Rectangle(ClientRectangle.X, ClientRectangle.Y + RowsHeight, ClientRectangle.Width, ClientRectangle.Height - RowsHeight);
             }
         }
 
@@ -58,7 +58,7 @@ namespace TorsaRel.Controls
             base.OnPaint(e);
 
             Rectangle ClipRect = BackgroundImageClipRect;
-            Rectangle Bounds = ClientRectangle;
+            Rectangle ClientBounds = ClientRectangle;
 
             if (BackgroundImage != null && ClipRect != Rectangle.Empty)
             {
@@ -66,8 +66,8 @@ namespace TorsaRel.Controls
                 // GetBounds reports the image's unit through this ref argument.
                 RectangleF SourceImageRect = BackgroundImage.GetBounds(ref GraphicsUnit);
                 RectangleF TargetImageRect = new RectangleF(
-                    Bounds.X + (Bounds.Width / 2) - (SourceImageRect.Width / 2),
-                    Bounds.Y + (Bounds.Height / 2) - (SourceImageRect.Height / 2),
+                    ClientBounds.X + (ClientBounds.Width / 2) - (SourceImageRect.Width / 2),
+                    ClientBounds.Y + (ClientBounds.Height / 2) - (SourceImageRect.Height / 2),
                     SourceImageRect.Width,
                     SourceImageRect.Height);
                 RectangleF ClippedSourceImageRect = SourceImageRect;
